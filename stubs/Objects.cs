@@ -30,10 +30,7 @@ namespace UnityEngine
             return lLeftGone || lRightGone ? lLeftGone && lRightGone : ReferenceEquals(aLeft, aRight);
         }
 
-        public static bool operator !=(Object aLeft, Object aRight)
-        {
-            return !(aLeft == aRight);
-        }
+        public static bool operator !=(Object aLeft, Object aRight) => !(aLeft == aRight);
     }
 
     public class GameObject : Object
@@ -59,15 +56,9 @@ namespace UnityEngine
             return lComponent;
         }
 
-        public T GetComponent<T>()
-        {
-            return _components.OfType<T>().FirstOrDefault();
-        }
+        public T GetComponent<T>() => _components.OfType<T>().FirstOrDefault();
 
-        public void SetActive(bool aValue)
-        {
-            activeSelf = aValue;
-        }
+        public void SetActive(bool aValue) => activeSelf = aValue;
     }
 
     public class Component : Object
@@ -76,10 +67,7 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public T GetComponent<T>()
-        {
-            return gameObject.GetComponent<T>();
-        }
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
     // A child's position follows its parent's.
@@ -101,10 +89,7 @@ namespace UnityEngine
         internal bool _started;
 
         // Handlers are private methods, called by name.
-        internal void Send(string aName, params object[] aArgs)
-        {
-            GetType().GetMethod(aName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, aArgs);
-        }
+        internal void Send(string aName, params object[] aArgs) => GetType().GetMethod(aName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, aArgs);
     }
 
     public enum RigidbodyConstraints2D
@@ -123,10 +108,7 @@ namespace UnityEngine
         public Vector2 position => transform.position;
 
         // The move happens at the next physics step.
-        public void MovePosition(Vector2 aPosition)
-        {
-            _moveTo = aPosition;
-        }
+        public void MovePosition(Vector2 aPosition) => _moveTo = aPosition;
 
         internal void Step(float aDelta)
         {
@@ -188,10 +170,7 @@ namespace UnityEngine
             }
         }
 
-        private static List<T> All<T>()
-        {
-            return objects.Where(aObject => aObject.activeSelf).SelectMany(aObject => aObject._components.OfType<T>()).ToList();
-        }
+        private static List<T> All<T>() => objects.Where(aObject => aObject.activeSelf).SelectMany(aObject => aObject._components.OfType<T>()).ToList();
 
         private static void Physics()
         {

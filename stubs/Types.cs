@@ -47,20 +47,11 @@ namespace UnityEngine
 
     public struct Color32
     {
-        public byte r;
-        public byte g;
-        public byte b;
-        public byte a;
+        private readonly Color _color;
 
-        public Color32(byte aR, byte aG, byte aB, byte aA)
-        {
-            r = aR;
-            g = aG;
-            b = aB;
-            a = aA;
-        }
+        public Color32(byte aR, byte aG, byte aB, byte aA) => _color = new Color(aR / 255f, aG / 255f, aB / 255f, aA / 255f);
 
-        public static implicit operator Color(Color32 aColor) => new Color(aColor.r / 255f, aColor.g / 255f, aColor.b / 255f, aColor.a / 255f);
+        public static implicit operator Color(Color32 aColor) => aColor._color;
     }
 
     // Art is a placeholder: an asset is only its name.
@@ -81,15 +72,9 @@ namespace UnityEngine
     {
         public AudioClip clip;
 
-        public void Play()
-        {
-            PlayOneShot(clip);
-        }
+        public void Play() => PlayOneShot(clip);
 
-        public void PlayOneShot(AudioClip aClip)
-        {
-            Console.WriteLine("sound: " + aClip.name);
-        }
+        public void PlayOneShot(AudioClip aClip) => Console.WriteLine("sound: " + aClip.name);
     }
 
     public static class Random
@@ -97,10 +82,7 @@ namespace UnityEngine
         private static readonly System.Random _random = new System.Random();
 
         // The maximum is excluded.
-        public static int Range(int aMin, int aMax)
-        {
-            return _random.Next(aMin, aMax);
-        }
+        public static int Range(int aMin, int aMax) => _random.Next(aMin, aMax);
     }
 
     // The host sets the values of axes and buttons; a button is held while its value is not 0.
@@ -108,15 +90,9 @@ namespace UnityEngine
     {
         public static readonly Dictionary<string, float> values = new Dictionary<string, float>();
 
-        public static float GetAxis(string aName)
-        {
-            return values.TryGetValue(aName, out float lValue) ? lValue : 0;
-        }
+        public static float GetAxis(string aName) => values.TryGetValue(aName, out float lValue) ? lValue : 0;
 
-        public static bool GetButton(string aName)
-        {
-            return GetAxis(aName) != 0;
-        }
+        public static bool GetButton(string aName) => GetAxis(aName) != 0;
     }
 
     public static class Time
@@ -129,18 +105,12 @@ namespace UnityEngine
     {
         public static event Action quitting;
 
-        public static void Quit()
-        {
-            quitting?.Invoke();
-        }
+        public static void Quit() => quitting?.Invoke();
     }
 
     public static class Debug
     {
-        public static void Log(object aMessage)
-        {
-            Console.WriteLine(aMessage);
-        }
+        public static void Log(object aMessage) => Console.WriteLine(aMessage);
     }
 }
 
@@ -165,10 +135,7 @@ namespace UnityEngine.SceneManagement
         private static readonly Dictionary<string, Action> _scenes = new Dictionary<string, Action>();
 
         // The host registers a builder for each scene.
-        public static void Register(string aName, Action aBuild)
-        {
-            _scenes[aName] = aBuild;
-        }
+        public static void Register(string aName, Action aBuild) => _scenes[aName] = aBuild;
 
         // Destroys the current objects and builds the named scene.
         public static void LoadScene(string aName)
