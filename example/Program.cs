@@ -60,7 +60,10 @@ public static class Program
         {
             Engine.Frame();
         }
-        Print();
+        if (!_quit)
+        {
+            Print();
+        }
         return !_quit;
     }
 

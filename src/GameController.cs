@@ -153,18 +153,19 @@ public class GameController : MonoBehaviour
     private void UpdateGameOverTexts()
     {
         // Game Over top text
-        gameOverTextTop.gameObject.SetActive(GameOverType.LOSE == _gameOverState);
+        gameOverTextTop.gameObject.SetActive(_gameOverState.IsGameOver());
         gameOverTextTop.color = _gameOverState.GetColor();
         gameOverTextTop.text = _gameOverState.GetTopText();
 
         // Game Over center text
-        gameOverTextCenter.gameObject.SetActive(GameOverType.LOSE == _gameOverState);
+        gameOverTextCenter.gameObject.SetActive(_gameOverState.IsGameOver());
         gameOverTextCenter.color = _gameOverState.GetColor();
         gameOverTextCenter.text = _gameOverState.GetCenterText();
 
         // Game Over bottom text
-        gameOverTextBottom.gameObject.SetActive(GameOverType.LOSE == _gameOverState);
+        gameOverTextBottom.gameObject.SetActive(_gameOverState.IsGameOver());
         gameOverTextBottom.color = _gameOverState.GetColor();
+        gameOverTextBottom.text = GAME_OVER_TEXT_BOTTOM;
 
         // Use a loop for this
         for (int i = 0; i < 8; i++)

@@ -26,8 +26,7 @@ namespace UnityEngine
         public static bool operator ==(Object aLeft, Object aRight)
         {
             bool lLeftGone = aLeft is null || aLeft._destroyed;
-            bool lRightGone = aRight is null || aRight._destroyed;
-            return lLeftGone || lRightGone ? lLeftGone && lRightGone : ReferenceEquals(aLeft, aRight);
+            return lLeftGone ? aRight is null || aRight._destroyed : ReferenceEquals(aLeft, aRight);
         }
 
         public static bool operator !=(Object aLeft, Object aRight) => !(aLeft == aRight);

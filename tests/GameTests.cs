@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // Each test loads MainScene and runs typed lines through the frame loop, as the example does.
@@ -24,6 +26,17 @@ public class GameTests
     private int Count(string aPattern)
     {
         return Regex.Matches(_output.ToString(), aPattern).Count;
+    }
+
+    // The three game-over texts show in one colour, the bottom one telling how to go on
+    private static void AssertTexts(string aTop, string aCenter, Color aColor)
+    {
+        GameController lController = GameController.instance;
+        Text[] lTexts = { lController.gameOverTextTop, lController.gameOverTextCenter, lController.gameOverTextBottom };
+        string lBottom = "Press <Enter> / <Start> to start again" + Environment.NewLine + "or <Esc> / <Back> to quit";
+        Assert.Equal(new[] { aTop, aCenter, lBottom }, lTexts.Select(aText => aText.text));
+        Assert.All(lTexts, aText => Assert.Equal(aColor, aText.color));
+        Assert.All(lTexts, aText => Assert.True(aText.gameObject.activeSelf));
     }
 
     [Fact]
@@ -80,12 +93,13 @@ public class GameTests
     }
 
     [Fact]
-    public void TheWinZoneStopsTimeAndShowsTheCaughtIngredients()
+    public void TheWinZoneStopsTimeAndShowsTheGreenTextsAndTheCatch()
     {
         Program.Run("up 70");
         GameController lController = GameController.instance;
         Assert.Equal(1, Count("sound: fanfare"));
         Assert.Equal(0, Time.timeScale);
+        AssertTexts("Filled with 2 ingridients", "YOU GOT YOUR HOME POT THROUGH!", new Color32(0x1D, 0x63, 0x1D, 0xFF));
         Assert.Equal("tomato", lController.collectableImage1.sprite.name);
         Assert.Equal("carrot", lController.collectableImage2.sprite.name);
         Assert.True(lController.collectableImage2.gameObject.activeSelf);
@@ -96,14 +110,8 @@ public class GameTests
     public void TheLoseZoneStopsTimeAndShowsTheRedTexts()
     {
         Program.Run("down 30");
-        GameController lController = GameController.instance;
-        Color lRed = new Color32(0xCC, 0, 0, 0xFF);
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal("OooH NooooO!", lController.gameOverTextTop.text);
-        Assert.Equal("YOU HAVE LOST YOUR HOME POT!", lController.gameOverTextCenter.text);
-        Assert.Equal(lRed, lController.gameOverTextTop.color);
-        Assert.Equal(lRed, lController.gameOverTextCenter.color);
-        Assert.True(lController.gameOverTextCenter.gameObject.activeSelf);
+        AssertTexts("OooH NooooO!", "YOU HAVE LOST YOUR HOME POT!", new Color32(0xCC, 0, 0, 0xFF));
     }
 
     [Fact]
