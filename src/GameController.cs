@@ -168,7 +168,7 @@ public class GameController : MonoBehaviour
         gameOverTextBottom.text = GAME_OVER_TEXT_BOTTOM;
 
         // Use a loop for this
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < _collectableImages.Length; i++)
         {
             // Images show only on a win and only for the first collected objects, in catch order;
             // otherwise each slot is hidden and its sprite cleared.
